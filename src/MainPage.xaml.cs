@@ -92,9 +92,11 @@ namespace TreeViewWithScrollbar
                 e.QueryResult = selection.Count > 0;
                 e.Options.Payload = selection;
             }
-            // This overrides the empty-selection result above, so a drag always starts, with a
-            // null payload when the sender is not a tree.
-            e.QueryResult = true;
+            else
+            {
+                // A sender that is not a tree starts a drag with a null payload.
+                e.QueryResult = true;
+            }
             e.Handled = true;
         }
 

@@ -32,6 +32,7 @@ namespace TreeViewWithScrollbar.Tests
             RadDragAndDropManager.AddDropInfoHandler(page.gridView, (sender, e) => cue = e.Options.DragCue);
 
             RadDragAndDropManager.DoDragDrop(page.treeView, page.gridView);
+            Assert.Null(cue);
             Assert.Empty(page.gridView.ItemsSource);
 
             var items = page.treeView.ItemsSource.Cast<DataItem>().ToList();
