@@ -38,13 +38,10 @@ namespace TreeViewWithScrollbar
             var data = new ObservableCollection<object>();
             for (int i = 0; i < 5; i++)
             {
-                string itemName = string.Format("Item {0}", i);
-                var item = new DataItem { Name = itemName };
+                var item = new DataItem { Name = string.Format("Item {0}", i) };
                 for (int j = 0; j < 5; j++)
                 {
-                    string childName = string.Format("Item {0}.{1}", i, j);
-                    var child = new DataItem { Name = childName };
-                    item.Children.Add(child);
+                    item.Children.Add(new DataItem { Name = string.Format("Item {0}.{1}", i, j) });
                 }
 
                 data.Add(item);
